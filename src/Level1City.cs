@@ -1,0 +1,42 @@
+using UnityEngine;
+/// <summary>
+/// Each collide pulse reveals the next Concrete entry, so the array needs one per pulse; the first
+/// pulse also hides the guide lines.
+/// </summary>
+public class Level1City : MonoBehaviour
+{
+    public static int collide = 0;
+    private int arr;
+    public static int greenLineOn;
+    public GameObject GreenLines1;
+    public GameObject[] Concrete;
+
+
+    // Use this for initialization
+    void Start()
+    {
+        arr = 0;
+    }
+
+    // Update is called once per frame
+   private void Update()
+    {
+
+        if (collide == 1)
+        {
+            if (arr == 0)
+            {
+                GreenLines1.gameObject.SetActive(false);
+            }
+            Concrete[arr].gameObject.SetActive(true);
+            arr++;
+            collide = 0;
+        }
+
+        if (greenLineOn == 1)
+        {
+            GreenLines1.gameObject.SetActive(true);
+            greenLineOn = 0;
+        }
+    }
+}

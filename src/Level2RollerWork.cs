@@ -1,0 +1,48 @@
+using UnityEngine;
+/// <summary>
+/// Each pulse gives the next Concrete entry Tex[0] as its first material, so the array needs one
+/// entry per pulse.
+/// </summary>
+public class Level2RollerWork : MonoBehaviour
+{
+    public static int collide = 0;
+    private int arrabc;
+    public static int greenLineOn;
+    public GameObject GreenLines1;
+    public GameObject[] Concrete;
+    public Material[] Tex;
+    public Material[] mats;
+
+
+    // Use this for initialization
+    void Start()
+    {
+        arrabc = 0;
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+
+        if (collide == 1)
+        {
+            if (arrabc == 0)
+            {
+                GreenLines1.gameObject.SetActive(false);
+            }
+            // materials returns a copy, so the edited array must be assigned back for the change
+            // to show.
+            mats = Concrete[arrabc].GetComponent<Renderer>().materials;
+            mats[0] = Tex[0];
+            Concrete[arrabc].GetComponent<Renderer>().materials = mats;
+            arrabc++;
+            collide = 0;
+        }
+
+        if (greenLineOn == 1)
+        {
+            GreenLines1.gameObject.SetActive(true);
+            greenLineOn = 0;
+        }
+    }
+}

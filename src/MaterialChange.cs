@@ -1,0 +1,17 @@
+using UnityEngine;
+
+/// <summary>
+/// This class has no behaviour because both Unity callbacks are empty.
+/// </summary>
+public class MaterialChange : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+}
