@@ -223,7 +223,7 @@ public class Level3CityManager : MonoBehaviour
         TowLargeCamera.gameObject.GetComponent<Animator>().enabled = false;
 
         // After the second hit, the city completes at once, while desert and snow show UserText
-        // for 2 s first; desert on level 1 also stores Level8 as 1.
+        // for 2 s first; desert on level 1 also stores Level9 as 1.
         if ((PlayerPrefs.GetInt("Environment") == 1) && (i == 2))
         {
             GameManager.LevelCompleteStatus = 1;
@@ -233,7 +233,7 @@ public class Level3CityManager : MonoBehaviour
             UserText.gameObject.SetActive(true);
             if (PlayerPrefs.GetInt("Level") == 1)
             {
-                PlayerPrefs.SetInt("Level8", 1);
+                PlayerPrefs.SetInt("Level9", 1);
             }
             Invoke("GameOver",2f);
         }

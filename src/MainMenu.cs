@@ -102,7 +102,7 @@ public class MainMenu : MonoBehaviour
     }
 
     /// <summary>
-    /// Unlock state is read from the prefs "Level1" to "Level12", each of which maps to
+    /// Unlock state is read from the prefs "Level1" to "Level13", each of which maps to
     /// LevelButtons[n-1]; the array needs at least 13 entries or indexing throws.
     /// </summary>
     void Start()
@@ -175,10 +175,9 @@ public class MainMenu : MonoBehaviour
             LevelButtons[11].transform.FindChild("Image").gameObject.SetActive(false);
         }
 
-        // Level 13 only hides its lock image; unlike the others, the button component is not
-        // enabled here.
         if (PlayerPrefs.GetInt("Level13") == 1)
         {
+            LevelButtons[12].enabled = true;
             LevelButtons[12].transform.FindChild("Image").gameObject.SetActive(false);
         }
 

@@ -24,6 +24,7 @@ public class MenuTests : SceneTest
     {
         PlayerPrefs.SetInt("Sound", 1);
         PlayerPrefs.SetInt("Level2", 1);
+        PlayerPrefs.SetInt("Level13", 1);
         MainMenu menu = Menu();
         menu.Build2MObj.SetActive(true);
         Engine.Run(0.1f);
@@ -32,6 +33,7 @@ public class MenuTests : SceneTest
         Assert.Same(menu.soundOff, menu.sound.image.sprite);
         Assert.True(menu.LevelButtons[1].enabled);
         Assert.False(menu.LevelButtons[1].transform.FindChild("Image").gameObject.activeSelf);
+        Assert.True(menu.LevelButtons[12].enabled);
         Assert.False(menu.LevelButtons[0].enabled);
         Engine.Run(1.5f);
         Assert.False(menu.Build2MObj.activeSelf);
