@@ -45,7 +45,7 @@ public abstract class SceneTest
         part.AddComponent<Animator>();
         part.AddComponent<Animation>();
         part.AddComponent<BoxCollider>();
-        part.AddComponent<MeshRenderer>();
+        part.AddComponent<MeshRenderer>().materials = new[] { new Material { name = "plain" } };
         part.SetActive(active);
         return part;
     }
