@@ -14,7 +14,6 @@ public class ConstructionTests : SceneTest
         Prefs(1, 3);
         GameManager manager = Script<GameManager>();
         DampAnimation damp = Script<DampAnimation>();
-        damp.GetComponent<Animator>().enabled = false;
         damp.ConcreteOff.SetActive(true);
         CubeOff cube = Script<CubeOff>();
         GeberatePoint points = Script<GeberatePoint>();

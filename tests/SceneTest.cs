@@ -38,11 +38,11 @@ public abstract class SceneTest
         PlayerPrefs.SetInt("Environment", environment);
     }
 
-    /// <summary>An object that only holds data: an Animator, an Animation, a BoxCollider and a MeshRenderer.</summary>
+    /// <summary>An object that only holds data: a stopped Animator, an Animation, a BoxCollider and a MeshRenderer.</summary>
     protected static GameObject Part(string name, bool active = false)
     {
         GameObject part = new GameObject(name);
-        part.AddComponent<Animator>();
+        part.AddComponent<Animator>().enabled = false;
         part.AddComponent<Animation>();
         part.AddComponent<BoxCollider>();
         part.AddComponent<MeshRenderer>().materials = new[] { new Material { name = "plain" } };
@@ -52,7 +52,7 @@ public abstract class SceneTest
 
     /// <summary>
     /// A script on its own object, with every unset public field filled as a scene would set it:
-    /// parts (hidden, five to an array), texts, buttons, sliders and materials.
+    /// parts (hidden, five to an array), texts, buttons, sliders, materials and sprites.
     /// </summary>
     protected static T Script<T>(string tag = "Untagged") where T : MonoBehaviour, new()
     {
@@ -61,7 +61,7 @@ public abstract class SceneTest
         foreach (FieldInfo f in typeof(T).GetFields().Where(f => !f.IsStatic && f.GetValue(script) == null))
         {
             Type type = f.FieldType.IsArray ? f.FieldType.GetElementType() : f.FieldType;
-            object[] values = Enumerable.Range(0, f.FieldType.IsArray ? 5 : 1).Select(i => Make(type, f.Name + i)).ToArray();
+            object[] values = Enumerable.Range(0, f.FieldType.IsArray ? 5 : 1).Select(i => Make(type, f.FieldType.IsArray ? f.Name + i : f.Name)).ToArray();
             if (values[0] == null) continue;
             if (!f.FieldType.IsArray)
             {
@@ -79,6 +79,7 @@ public abstract class SceneTest
     {
         if (type == typeof(GameObject)) return Part(name);
         if (type == typeof(Material)) return new Material { name = name };
+        if (type == typeof(Sprite)) return new Sprite { name = name };
         if (type == typeof(Text)) return new GameObject(name).AddComponent<Text>();
         if (type == typeof(Slider)) return new GameObject(name).AddComponent<Slider>();
         if (type != typeof(Button)) return null;

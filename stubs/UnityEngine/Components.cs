@@ -12,7 +12,7 @@ namespace UnityEngine
 
         public Vector3 position { get; set; }
         public Quaternion rotation { get; set; } = Quaternion.identity;
-        public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
+        public Vector3 eulerAngles { get { return rotation.eulerAngles; } }
         public Vector3 forward { get { return rotation * Vector3.forward; } }
         public Vector3 right { get { return rotation * Vector3.right; } }
 
@@ -70,11 +70,9 @@ namespace UnityEngine
             return bools.TryGetValue(name, out bool value) && value;
         }
 
-        public string state { get; private set; }
-
+        // There is no animation playback here.
         public void Play(string stateName, int layer, float normalizedTime)
         {
-            state = stateName;
         }
     }
 
@@ -198,7 +196,7 @@ namespace UnityEngine
 
     public class Light : Behaviour
     {
-        public Color color { get; set; } = Color.white;
+        public Color color { get; set; } = new Color(1, 1, 1);
     }
 
     public class Camera : Behaviour

@@ -248,7 +248,6 @@ namespace UnityEngine
         public static float deltaTime { get; internal set; }
         public static float time { get; internal set; }
         public static float timeScale { get; set; } = 1;
-        public static float fixedDeltaTime { get; set; } = Engine.FrameTime;
     }
 
     public static class PlayerPrefs

@@ -57,11 +57,6 @@ namespace UnityEngine
             return new Vector3(a.y * b.z - a.z * b.y, a.z * b.x - a.x * b.z, a.x * b.y - a.y * b.x);
         }
 
-        public static float Distance(Vector3 a, Vector3 b)
-        {
-            return (a - b).magnitude;
-        }
-
         /// <summary>Moves current toward target by at most maxDistanceDelta, never past it.</summary>
         public static Vector3 MoveTowards(Vector3 current, Vector3 target, float maxDistanceDelta)
         {
@@ -118,11 +113,6 @@ namespace UnityEngine
         public static Quaternion Euler(float x, float y, float z)
         {
             return AngleAxis(y, Vector3.up) * AngleAxis(x, Vector3.right) * AngleAxis(z, Vector3.forward);
-        }
-
-        public static Quaternion Euler(Vector3 angles)
-        {
-            return Euler(angles.x, angles.y, angles.z);
         }
 
         public static Quaternion LookRotation(Vector3 forward)
@@ -222,11 +212,6 @@ namespace UnityEngine
                 (xy + wz) * v.x + (1 - xx - zz) * v.y + (yz - wx) * v.z,
                 (xz - wy) * v.x + (yz + wx) * v.y + (1 - xx - yy) * v.z);
         }
-
-        public override string ToString()
-        {
-            return "(" + x.ToString("0.000") + ", " + y.ToString("0.000") + ", " + z.ToString("0.000") + ", " + w.ToString("0.000") + ")";
-        }
     }
 
     public static class Mathf
@@ -271,6 +256,5 @@ namespace UnityEngine
 
         public static Color red { get { return new Color(1, 0, 0); } }
         public static Color green { get { return new Color(0, 1, 0); } }
-        public static Color white { get { return new Color(1, 1, 1); } }
     }
 }
