@@ -58,7 +58,7 @@ namespace UnityEngine
             now += Time.deltaTime;
             Time.time = (float)now;
 
-            List<MonoBehaviour> waiting = scripts.Where(s => !s.started && !s.destroyed && s.gameObject.activeInHierarchy).ToList();
+            List<MonoBehaviour> waiting = scripts.Where(s => !s.started && s.gameObject.activeInHierarchy).ToList();
             foreach (MonoBehaviour s in waiting.Where(s => !s.awoken))
             {
                 s.awoken = true;
@@ -100,7 +100,7 @@ namespace UnityEngine
         {
             foreach (MonoBehaviour s in scripts.ToList())
             {
-                if (s.started && !s.destroyed && s.enabled && s.gameObject.activeInHierarchy)
+                if (s.started && s.enabled && s.gameObject.activeInHierarchy)
                 {
                     Call(s, callback, null);
                 }
@@ -161,6 +161,7 @@ namespace UnityEngine
                 foreach (Component c in go.components)
                 {
                     c.destroyed = true;
+                    if (c is MonoBehaviour s) scripts.Remove(s);
                 }
                 foreach (Transform child in go.transform.children.ToList())
                 {
@@ -170,6 +171,7 @@ namespace UnityEngine
             else if (o is Component c && c.gameObject)
             {
                 c.gameObject.components.Remove(c);
+                if (c is MonoBehaviour s) scripts.Remove(s);
             }
         }
 
