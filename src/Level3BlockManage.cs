@@ -129,6 +129,7 @@ public class Level3BlockManage : MonoBehaviour
 
         brickFallCounter = 0;
         brickOnPathCounter = 0;
+        i = 0;
 
 
 

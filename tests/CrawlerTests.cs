@@ -164,6 +164,26 @@ public class CrawlerTests : SceneTest
     }
 
     [Fact]
+    public void J21_ASecondCrawlerLevelInTheSessionHidesEachFallingBrick()
+    {
+        Prefs(2, 1);
+        Level3BlockManage first = Script<Level3BlockManage>();
+        Engine.Run(0.1f);
+        first.RailBlockDrop();
+        Engine.Run(11);
+        Application.LoadLevel("GamePlay");
+        Engine.Run(0.1f);
+        Prefs(3, 3);
+        Level3BlockManage manage = Script<Level3BlockManage>();
+        foreach (GameObject brick in manage.BrickFallDown) brick.SetActive(true);
+        Engine.Run(0.1f);
+        manage.RailBlockDrop();
+        Engine.Run(11);
+        Assert.All(manage.BrickFallDown, brick => Assert.False(brick.activeSelf));
+        Assert.DoesNotContain("Exception", console.ToString());
+    }
+
+    [Fact]
     public void J22_Level4CityResetsTheCrawlerOnTheFirstEndContactAndCompletesOnTheSecond()
     {
         Prefs(4, 1);
