@@ -27,4 +27,15 @@ public class PlayUI : MonoBehaviour {
 			rollerON = 0;
 		}
 	}
+
+	// The buttons of the GamePlay panels: replay this level, or pick the next one in the menu.
+	public void OnRestartClick () {
+		MainMenu.restart = 1;
+		Application.LoadLevel("MainMenu");
+	}
+
+	public void OnNextClick () {
+		MainMenu.nextLevel = 1;
+		Application.LoadLevel("MainMenu");
+	}
 }

@@ -133,7 +133,9 @@ public class MenuTests : SceneTest
     [Fact]
     public void J7_ReplayLoadsGamePlayAndNextLevelOpensThePickerOnce()
     {
-        MainMenu.restart = 1;
+        Script<PlayUI>().OnRestartClick();
+        Assert.Equal("MainMenu", Application.loadedLevelName);
+        Engine.Run(0.1f);
         MainMenu menu = Script<MainMenu>();
         Engine.Run(0.1f);
         Assert.True(menu.LoadingPanel.activeSelf);
@@ -142,7 +144,9 @@ public class MenuTests : SceneTest
         Assert.Equal(0, MainMenu.restart);
         Engine.Run(5);
         Assert.Equal("GamePlay", Application.loadedLevelName);
-        MainMenu.nextLevel = 1;
+        Script<PlayUI>().OnNextClick();
+        Assert.Equal("MainMenu", Application.loadedLevelName);
+        Engine.Run(0.1f);
         menu = Script<MainMenu>();
         Engine.Run(0.1f);
         Assert.True(menu.EnvironmentPanel.activeSelf);

@@ -155,15 +155,20 @@ public class TrainRideTests : SceneTest
         Assert.False(Named<Text>("LandSlidingText").enabled);
         Enter(play, Body("ReachCheckPost"));
         Assert.False(Named<Text>("CheckPostText").enabled);
-        Engine.Run(5);
-        Assert.Equal(Color.green, Named<Light>("SignalLight4").color);
-        Assert.True(Named<Animator>("SignalBarrier").GetBool("SignalOpen"));
-        Assert.Equal(Color.green, Named<Light>("SignalLightCP2").color);
         Enter(play, Body("Tutorial"));
         Assert.True(play.InstructionPanel.activeSelf);
         Assert.True(play.PlayButton.activeSelf);
         Assert.True(play.SpeedLimitText.activeSelf);
-        Assert.Equal(0, Time.timeScale);
+        Engine.Run(5);
+        Assert.Equal(Color.red, Named<Light>("SignalLightCP2").color);
+        play.OnPlayClick();
+        Assert.False(play.InstructionPanel.activeSelf);
+        Assert.False(play.PlayButton.activeSelf);
+        Assert.Equal(1, Time.timeScale);
+        Engine.Run(5);
+        Assert.Equal(Color.green, Named<Light>("SignalLight4").color);
+        Assert.True(Named<Animator>("SignalBarrier").GetBool("SignalOpen"));
+        Assert.Equal(Color.green, Named<Light>("SignalLightCP2").color);
     }
 
     [Theory]

@@ -55,6 +55,14 @@ public class GamePlay : MonoBehaviour
             i = 0;
         }
     }
+
+    // PlayButton's handler: ends the tutorial pause.
+    public void OnPlayClick()
+    {
+        InstructionPanel.SetActive(false);
+        PlayButton.SetActive(false);
+        Time.timeScale = 1;
+    }
     private void OnTriggerStay(Collider Other)
     {
         if (Other.gameObject.CompareTag("StopPoint"))
