@@ -8,8 +8,10 @@ public class CameraWhoDrop : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
+	 if (!IsInvoking()) {
 	 gameObject.GetComponent<Animator>().enabled = true;
     Invoke("CameraDropStop", 3f);
+	 }
 	}
     /// <summary>
     /// Pauses the animator for 1 s, then resumes it.

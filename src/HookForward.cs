@@ -12,11 +12,10 @@ public class HookForward : MonoBehaviour
     {
         if (moveExtra == 1)
         {
-            // Rises 0.4 units per second, about 2.4 units in the 6 s before the first Stop clears
-            // the flag.
+            // Rises 0.4 units per second, about 2.4 units in the 6 s before Stop clears the flag.
             transform.Translate(Vector3.up * Time.deltaTime * 0.4f);
 
-            Invoke("Stop", 6);
+            if (!IsInvoking("Stop")) Invoke("Stop", 6);
         }
     }
 

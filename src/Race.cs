@@ -24,6 +24,7 @@ public class Race : MonoBehaviour,IPointerDownHandler,IPointerUpHandler
 	{
 		
 		StopCoroutine ("Acceleration");
+		StopCoroutine ("Brake");
 		StartCoroutine ("Brake");
 	}
 	/// <summary>

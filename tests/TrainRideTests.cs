@@ -81,6 +81,14 @@ public class TrainRideTests : SceneTest
         brakes.OnPointerUp(null);
         Engine.Run(1);
         Assert.Equal("0", race.SpeedText.text);
+
+        // A press above 40 starts nothing, so the release restarts the one Brake (1 off at once).
+        slider.value = 50;
+        race.OnPointerUp(null);
+        race.OnPointerDown(null);
+        race.OnPointerUp(null);
+        Engine.Run(0.9f);
+        Assert.Equal(47, slider.value);
     }
 
     static GamePlay Train()
@@ -227,15 +235,18 @@ public class TrainRideTests : SceneTest
         track.Anim = track.GetComponent<Animation>();
         ParentTyre tyre = Script<ParentTyre>();
         tyre.SetParentTyre.transform.rotation = Quaternion.Euler(30, 0, 0);
-        Script<CameraWhoDrop>();
+        Animator whoDrop = Script<CameraWhoDrop>().GetComponent<Animator>();
         second.GetComponent<Animator>().enabled = true;
         Engine.Run(0.1f);
         Assert.Equal(30, tyre.transform.eulerAngles.x, 2);
-        Assert.True(GameObject.Find("CameraWhoDrop").GetComponent<Animator>().enabled);
+        Assert.True(whoDrop.enabled);
         Engine.Run(2);
         Assert.True(track.Anim.IsPlaying("First"));
         Assert.Equal(0.1f, track.Anim["First"].speed);
-        Engine.Run(4);
+        Engine.Run(1.5f);
+        Assert.False(whoDrop.enabled);
+        Engine.Run(2.5f);
+        Assert.True(whoDrop.enabled);
         Assert.False(second.GetComponent<Animator>().enabled);
         second.PicktheBricksClick();
         Assert.Equal(1, InnerBlockPick.innerBlockPickON);

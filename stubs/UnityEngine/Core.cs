@@ -161,6 +161,16 @@ namespace UnityEngine
             Engine.Invoke(this, methodName, time);
         }
 
+        public bool IsInvoking()
+        {
+            return Engine.IsInvoking(this, null);
+        }
+
+        public bool IsInvoking(string methodName)
+        {
+            return Engine.IsInvoking(this, methodName);
+        }
+
         public void StartCoroutine(string methodName)
         {
             Engine.StartCoroutine(this, Engine.Call(this, methodName, null) as IEnumerator, methodName);

@@ -180,6 +180,11 @@ namespace UnityEngine
             timers.Add(new Timer { owner = owner, method = method, due = now + delay });
         }
 
+        internal static bool IsInvoking(MonoBehaviour owner, string method)
+        {
+            return timers.Any(t => t.owner == owner && (method == null || t.method == method));
+        }
+
         internal static void StartCoroutine(MonoBehaviour owner, IEnumerator body, string name)
         {
             Routine r = new Routine { owner = owner, name = name, body = body };
