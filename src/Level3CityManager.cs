@@ -88,6 +88,8 @@ public class Level3CityManager : MonoBehaviour
 
                 if (i == 1)
                 {
+                    CubeBlink[i].gameObject.SetActive(false);
+                    LadderHit[i].gameObject.SetActive(false);
                     TowMainBlock.gameObject.SetActive(false);
                     TrainCOnstructorBlock[i].gameObject.SetActive(true);
                     TowTruckBlock[i].gameObject.SetActive(false);

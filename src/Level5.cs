@@ -224,9 +224,10 @@ public static int RightTrailStatus = 0;
 						if (PlayerPrefs.GetInt ("Level") == 3 && PlayerPrefs.GetInt ("Environment") == 2) {
 								DesertBlink [i].gameObject.SetActive (true);
 								DesertHitcheck [rightT].gameObject.SetActive (true);
+						} else {
+								Blink [i].gameObject.SetActive (true);
+								Hitcheck [rightT].gameObject.SetActive (true);
 						}
-						Blink [i].gameObject.SetActive (true);
-						Hitcheck [rightT].gameObject.SetActive (true);
 				} else {
 						LiftTrailTrack.gameObject.SetActive (false);
 						Invoke ("LevelCompleteStatus", 5);

@@ -59,7 +59,7 @@ public class TowAndLiftTests : SceneTest
             Assert.Equal(hit < 2, tow.TrainCOnstructorBlock[hit].activeSelf);
             Assert.Equal(hit == 1 ? 1 : 0, GameManager.LevelCompleteStatus);
         }
-        Assert.True(tow.LadderHit[1].activeSelf);
+        Assert.False(tow.LadderHit[1].activeSelf);
         Assert.False(tow.UserText.activeSelf);
     }
 
@@ -141,6 +141,7 @@ public class TowAndLiftTests : SceneTest
             Engine.Run(2.4f);
         }
         Assert.Equal(1, PlayerPrefs.GetInt("Level11"));
+        Assert.False(lift.Blink[1].activeSelf || lift.Hitcheck[1].activeSelf);
         Assert.True(lift.cameraRound.activeSelf);
         Engine.Run(6.6f);
         Assert.Equal(3, TrainMove.drive);
