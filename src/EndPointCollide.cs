@@ -206,7 +206,7 @@ public 	static 	bool flag=false;
 	{
 		print ("LC2");
 		flag = true;
-		levelCompleteCamera3.gameObject.SetActive(false);
+		levelCompleteCamera.gameObject.SetActive(false);
 		PlayUI.rollerON=1;
 		print ("FlagsssNowTrue: : " + flag);
 	}

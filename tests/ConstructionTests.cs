@@ -70,6 +70,7 @@ public class ConstructionTests : SceneTest
         Assert.False(EndPointCollide.flag);
         Engine.Run(7);
         Assert.True(EndPointCollide.flag);
+        Assert.False(end.levelCompleteCamera.activeSelf);
         Enter(Script<Collide2>(), truck);
         Engine.Run(0.1f);
         Enter(Script<Collide>(), truck);
