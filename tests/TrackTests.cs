@@ -51,6 +51,13 @@ public class TrackTests : SceneTest
         Near(new Vector3(1, 0, 10), mesh.vertices[45]);
         Near(new Vector3(0, 0, 10 / 6f), mesh.vertices[46]);
         Near(new Vector3(0, 0, 50 / 6f), mesh.vertices[52]);
+
+        // Taking the rail model away leaves only the ties.
+        TrackMeshGenerator generator = new TrackMeshGenerator();
+        generator.SetMeshes(rail, tie);
+        generator.SetMeshes(null, tie);
+        generator.GenerateMesh(mesh, Track(new Vector3(0, 0, 10), 0));
+        Assert.Equal(9, mesh.vertices.Length);
     }
 
     [Fact]

@@ -52,6 +52,7 @@ public class TrackMeshGenerator {
 		if (sourceRailMesh == this.sourceRailMesh) return;
 
 		this.sourceRailMesh = sourceRailMesh;
+		railMesh = capMesh = null;
 		if (!sourceRailMesh) return;
 
 		railMesh = new MiniMesh();
