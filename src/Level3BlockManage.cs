@@ -324,6 +324,8 @@ public class Level3BlockManage : MonoBehaviour
         {
             CrawlerCOntrol.gameObject.SetActive(false);
             Back.gameObject.GetComponent<Animator>().enabled = false;
+            Back.gameObject.SetActive(false);
+            FOrward.gameObject.SetActive(true);
             FOrward.gameObject.GetComponent<Animator>().enabled = true;
             TrainConstBtn = 0;
             crawlerControlStatus = 0;

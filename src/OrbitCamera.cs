@@ -42,9 +42,9 @@ public class OrbitCamera : MonoBehaviour
 						Vector2 o = Input.GetTouch(0).deltaPosition;
 						foreach (Touch touch in Input.touches) {
 								int identifier = touch.fingerId;
-								// Touches over UI elements don't orbit the camera. The first
-								// touch's delta is added once for each touch that isn't over UI.
-								if (UnityEngine.EventSystems.EventSystem.current.IsPointerOverGameObject (identifier) == false) {
+								// Only the first touch orbits the camera, and not while it is
+								// over a UI element.
+								if (identifier == Input.GetTouch(0).fingerId && UnityEngine.EventSystems.EventSystem.current.IsPointerOverGameObject (identifier) == false) {
 										x += o.x * xSpeed * 0.02f;
 										y -= o.y * ySpeed * 0.02f;
 								}

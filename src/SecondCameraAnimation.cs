@@ -19,8 +19,8 @@ public class SecondCameraAnimation : MonoBehaviour {
 		{
 			print ("Hit Calll");
 			GetComponent<Animator> ().enabled=true;
-			// Restarts the base layer state from time 0.
-			GetComponent<Animator>().Play("same state you are", -1, 0.0f);
+			// Restarts the base layer's current state from time 0 (state hash 0 means the current one).
+			GetComponent<Animator>().Play(0, 0, 0.0f);
 			SecondTimePickLadder();
 			Part2Start=0;
 		}

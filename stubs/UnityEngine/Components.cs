@@ -71,7 +71,7 @@ namespace UnityEngine
         }
 
         // There is no animation playback here.
-        public void Play(string stateName, int layer, float normalizedTime)
+        public void Play(int stateNameHash, int layer, float normalizedTime)
         {
         }
     }
