@@ -7,25 +7,25 @@ using UnityEngine;
 public class GeberatePoint : MonoBehaviour {
 
 	public static int collide = 0;
-	private int arr;
+	private int concreteIndex;
 	public static int greenLineOn;
 	public GameObject GreenLines1;
 	public GameObject[] Concrete;
 
 	// Use this for initialization
 	void Start () {
-		arr = 0;
+		concreteIndex = 0;
 	}
 	
 	// Update is called once per frame
 	void Update () {
 
 		if (collide == 1) {
-			if (arr == 0) {
+			if (concreteIndex == 0) {
 				GreenLines1.gameObject.SetActive (false);
 			}
-			Concrete [arr].gameObject.SetActive (true);
-			arr++;
+			Concrete [concreteIndex].gameObject.SetActive (true);
+			concreteIndex++;
 			collide = 0;
 		}
 

@@ -6,7 +6,7 @@ using UnityEngine;
 public class Level1City : MonoBehaviour
 {
     public static int collide = 0;
-    private int arr;
+    private int concreteIndex;
     public static int greenLineOn;
     public GameObject GreenLines1;
     public GameObject[] Concrete;
@@ -15,7 +15,7 @@ public class Level1City : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-        arr = 0;
+        concreteIndex = 0;
     }
 
     // Update is called once per frame
@@ -24,12 +24,12 @@ public class Level1City : MonoBehaviour
 
         if (collide == 1)
         {
-            if (arr == 0)
+            if (concreteIndex == 0)
             {
                 GreenLines1.gameObject.SetActive(false);
             }
-            Concrete[arr].gameObject.SetActive(true);
-            arr++;
+            Concrete[concreteIndex].gameObject.SetActive(true);
+            concreteIndex++;
             collide = 0;
         }
 

@@ -6,7 +6,7 @@ using UnityEngine;
 public class Level1SnowRoller : MonoBehaviour
 {
     public static int collide = 0;
-    private int arr;
+    private int concreteIndex;
     public static int greenLineOn;
     public GameObject GreenLines1;
     public GameObject[] Concrete;
@@ -17,7 +17,7 @@ public class Level1SnowRoller : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-        arr = 0;
+        concreteIndex = 0;
     }
 
     // Update is called once per frame
@@ -26,16 +26,16 @@ public class Level1SnowRoller : MonoBehaviour
 
         if (collide == 1)
         {
-            if (arr == 0)
+            if (concreteIndex == 0)
             {
                 GreenLines1.gameObject.SetActive(false);
             }
             // materials returns a copy, so the edited array must be assigned back for the change
             // to show.
-            mats = Concrete[arr].GetComponent<Renderer>().materials;
+            mats = Concrete[concreteIndex].GetComponent<Renderer>().materials;
             mats[0] = Tex[0];
-            Concrete[arr].GetComponent<Renderer>().materials = mats;
-            arr++;
+            Concrete[concreteIndex].GetComponent<Renderer>().materials = mats;
+            concreteIndex++;
             collide = 0;
         }
 

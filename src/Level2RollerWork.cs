@@ -6,7 +6,7 @@ using UnityEngine;
 public class Level2RollerWork : MonoBehaviour
 {
     public static int collide = 0;
-    private int arrabc;
+    private int concreteIndex;
     public static int greenLineOn;
     public GameObject GreenLines1;
     public GameObject[] Concrete;
@@ -17,7 +17,7 @@ public class Level2RollerWork : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-        arrabc = 0;
+        concreteIndex = 0;
     }
 
     // Update is called once per frame
@@ -26,16 +26,16 @@ public class Level2RollerWork : MonoBehaviour
 
         if (collide == 1)
         {
-            if (arrabc == 0)
+            if (concreteIndex == 0)
             {
                 GreenLines1.gameObject.SetActive(false);
             }
             // materials returns a copy, so the edited array must be assigned back for the change
             // to show.
-            mats = Concrete[arrabc].GetComponent<Renderer>().materials;
+            mats = Concrete[concreteIndex].GetComponent<Renderer>().materials;
             mats[0] = Tex[0];
-            Concrete[arrabc].GetComponent<Renderer>().materials = mats;
-            arrabc++;
+            Concrete[concreteIndex].GetComponent<Renderer>().materials = mats;
+            concreteIndex++;
             collide = 0;
         }
 
