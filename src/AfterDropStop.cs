@@ -27,7 +27,7 @@ public class AfterDropStop : MonoBehaviour
 		{
            Level3BlockManage.crawlerControlStatus=5;
          MoveCrawler.isBackPressed=false;
-         MoveCrawler.a=2;
+         MoveCrawler.driveState=2;
          MoveCrawler.hitstatusChange=false;
          Invoke("CameraAfterDrop", 0.7f);
         // This replaces the inspector value with the first "Pickup"-tagged object found.

@@ -10,7 +10,7 @@ private Vector3 auxPosition;
 public static bool hitcheck= false;
 public static bool hitstatusChange;
 private Vector3 finishTransformPosition;
-public static int a;
+public static int driveState;
 
 	// Use this for initialization
 	void Start () {
@@ -24,29 +24,29 @@ public static int a;
 // Update is called once per frame
 	void Update () {
 	
-		// a is the drive state read in FixedUpdate: 1 means forward at 10 units/s, 3 means reverse
-		// at 4 units/s, and 0 means stopped.
+		// driveState is read in FixedUpdate: 1 means forward at 10 units/s, 3 means reverse at 4
+		// units/s, and 0 means stopped.
 		if (isRacePressed == true) 
 		{
 			print ("MoveForward");
 			if(hitstatusChange==false){
-				a=1;
+				driveState=1;
 			}
 	    }		
 			
 			else if(isRacePressed == false){
 			if(isBackPressed==true){
-				a=3;
+				driveState=3;
 			}
 			else
 			{
-				a=0;	
+				driveState=0;	
 			}
 			}
-		else if(a==2){
+		else if(driveState==2){
 			isRacePressed = false;
 			
-			a=0;
+			driveState=0;
 		}
 	else if(hitstatusChange == true)
 			{
@@ -55,24 +55,21 @@ public static int a;
 			else if(isBackPressed==true)
 			{
 				print ("Ifff");
-				a=3;
+				driveState=3;
 			}
 			
 			else if(isBackPressed==false)
 			{
-				a=0;
+				driveState=0;
 			}
 
 	}
 	void FixedUpdate()
 	{
 		// hitcheck blocks forward motion only. Reverse still runs while it is true.
-		if (a == 1 && hitcheck == false) {
-						float leftRight = Input.GetAxis ("Horizontal");
-						Vector3 v = transform.position + Vector3.right * moveSpeed * Time.deltaTime;
-
+		if (driveState == 1 && hitcheck == false) {
 						player.transform.Translate (0, 0, Time.deltaTime * 10);
-				} else if (a == 3) {
+				} else if (driveState == 3) {
 						print ("3333333");
 						player.transform.Translate (0, 0, Time.deltaTime * -4);
 				} else {
@@ -88,7 +85,7 @@ public static int a;
 	}
 	public void onPointerUpRaceButton()
 	{
-		 // Releasing the race button switches the vehicle into reverse through a = 3.
+		 // Releasing the race button switches the vehicle into reverse through driveState = 3.
 		 isRacePressed = false;
 		 isBackPressed = true;
 	}

@@ -30,7 +30,7 @@ public class StopCrawler : MonoBehaviour {
 			Level3BlockManage.crawlerControlStatus = 3;
 			DropLadderBtn.gameObject.SetActive(true);
 			MoveCrawler.isRacePressed = false;
-			MoveCrawler.a = 2;
+			MoveCrawler.driveState = 2;
 			PlayUI.CrawlerForwardAnim=0;
 			PlayUI.CrawlerBackAnim=1;
 			MoveCrawler.hitstatusChange=true;

@@ -21,7 +21,7 @@ public class StopCrawlerEnd : MonoBehaviour {
 		if (collision.gameObject.tag == "Pickup")
 		{
 			MoveCrawler.isBackPressed = false;
-			MoveCrawler.a=2;
+			MoveCrawler.driveState=2;
 			MoveCrawler.hitstatusChange=false;
 			player = GameObject.FindGameObjectWithTag ("Pickup");
 			

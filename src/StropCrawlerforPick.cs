@@ -42,7 +42,7 @@ public class StropCrawlerforPick : MonoBehaviour {
 			
 			Invoke ("SecondCameraON", 2f);
 			MoveCrawler.isRacePressed = false;
-			MoveCrawler.a = 2;
+			MoveCrawler.driveState = 2;
 			// In environment 2 the stop turns off on the first hit so it cannot fire twice.
 			if(PlayerPrefs.GetInt("Environment")==2)
 			{

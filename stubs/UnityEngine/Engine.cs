@@ -348,10 +348,5 @@ namespace UnityEngine
         {
             return touches[index];
         }
-
-        public static float GetAxis(string axisName)
-        {
-            return 0;
-        }
     }
 }
