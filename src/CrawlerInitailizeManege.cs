@@ -57,7 +57,7 @@ public class CrawlerInitailizeManege : MonoBehaviour {
 		flag=true;
 		Level3BlockManage.brickFallCounter = 0;
 		Level3BlockManage.brickOnPathCounter = 0;
-		Level3BlockManage.i = 0;
+		Level3BlockManage.brickHideCounter = 0;
 	// The crawler moves forward only after this 4 second delay.
 	Invoke("onafter1sec", 4);
 		EndPointCollide.cityLvl4Contr=true;

@@ -54,7 +54,7 @@ public class Level3BlockManage : MonoBehaviour
     public static int TrainLadderContStatus;
 
     public static int startCameraActive = 0;
-    public static int i;
+    public static int brickHideCounter;
     bool playOnce1;
     bool playOnce2;
 
@@ -129,7 +129,7 @@ public class Level3BlockManage : MonoBehaviour
 
         brickFallCounter = 0;
         brickOnPathCounter = 0;
-        i = 0;
+        brickHideCounter = 0;
 
 
 
@@ -457,20 +457,20 @@ public class Level3BlockManage : MonoBehaviour
     }
 
     /// <summary>
-    /// i is shared and advances only here, so bricks are hidden in drop order.
+    /// brickHideCounter is shared and advances only here, so bricks are hidden in drop order.
     /// </summary>
     void BrickFromTopOff()
     {
 
             if (CrawlerInitailizeManege.flag == true)
             {
-                BrickFallDown2[i].gameObject.SetActive(false);
+                BrickFallDown2[brickHideCounter].gameObject.SetActive(false);
             }
             else
             {
-                BrickFallDown[i].gameObject.SetActive(false);
+                BrickFallDown[brickHideCounter].gameObject.SetActive(false);
             }
-            i++;
+            brickHideCounter++;
         
     }
 
