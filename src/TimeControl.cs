@@ -88,7 +88,7 @@ public class TimeControl : MonoBehaviour {
 
 		if (StopLevelTime == 1) {
 			timeOfEach-=Time.deltaTime;
-			levelTime.text = string.Empty + timeOfEach.ToString ("0");
+			levelTime.text = timeOfEach.ToString ("0");
 		}
 		// Checked every frame whether or not the clock runs, so failure keeps being set once the
 		// time falls below 0.

@@ -145,7 +145,6 @@ public class TrackMeshGenerator {
 
 				if (last != null) {
 					int trisC = verts.Count;
-					int i2 = 0;
 					foreach (var a in railMesh.verts) {
 						var point = a.pos;
 						// Corners behind z = 0 move 0.5 forward onto the previous step's frame,
@@ -164,8 +163,6 @@ public class TrackMeshGenerator {
 							normals.Add(cur.rotation * a.normal);
 							uvs.Add(a.uv);
 						}
-
-						i2++;
 					}
 					foreach (int t in railMesh.tris) {
 						// trisC already counts every vertex added before this copy.
