@@ -218,7 +218,7 @@ public class TrainRideTests : SceneTest
         orbit.target = new GameObject("Target").transform;
         orbit.target.position = new Vector3(0, 0, 5);
         Input.touches = new[] { new Touch { phase = TouchPhase.Moved, deltaPosition = new Vector2(2, -100) } };
-        Engine.Run(0.02f);
+        Engine.Run(Engine.FrameTime);
         Assert.Equal(80, orbit.transform.eulerAngles.x, 1);
         Assert.Equal(10, orbit.transform.eulerAngles.y, 1);
         Assert.Equal(10, (orbit.transform.position - orbit.target.position).magnitude, 3);
